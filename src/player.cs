@@ -77,9 +77,8 @@ public class player : MonoBehaviour {
 		}
 		
 		if (flag) {			
-			// Compares distances from the origin, not positions; arrival means both lengths
-			// roughly match.
-			if (!Mathf.Approximately (gameObject.transform.position.magnitude, endPoint.magnitude)) {
+			// Arrival means the player stands on the target.
+			if (gameObject.transform.position != endPoint) {
 
 				//Move player
 				if (playerCanMove) {
@@ -90,7 +89,7 @@ public class player : MonoBehaviour {
 				// Turning still happens while movement is locked after a hit.
 				transform.LookAt(endPoint);
         	}else if(flag){		
-				if(Mathf.Approximately(gameObject.transform.position.magnitude, endPoint.magnitude)){
+				if(gameObject.transform.position == endPoint){
 					flag=false;
 					currentAnimation.Play ("IDLE");	
 				}
@@ -142,8 +141,10 @@ public class player : MonoBehaviour {
 
 			//Add PT,ES language
 			if(Language=="Portuguese"){
-				// Every language but Portuguese, Spanish included, gets the English prefix here.
+				// As in languagesGame: every language but Portuguese and Spanish gets the English prefix.
 				points.text="PONTOS: "+score;			
+			}else if(Language=="Spanish"){
+				points.text="PUNTOS: "+score;
 			}else{
 				points.text="SCORE: "+score;			
 			}		

@@ -21,6 +21,8 @@ namespace UnityEngine {
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator * (Vector3 a, float d) { return new Vector3 (a.x * d, a.y * d, a.z * d); }
+		public static bool operator == (Vector3 a, Vector3 b) { return (a - b).magnitude < 1e-5f; }
+		public static bool operator != (Vector3 a, Vector3 b) { return !(a == b); }
 
 		public static Vector3 Lerp (Vector3 a, Vector3 b, float t) {
 			return a + (b - a) * Math.Clamp (t, 0, 1);
@@ -40,12 +42,6 @@ namespace UnityEngine {
 	// Only a turn about the vertical axis, in degrees: the game plays on the ground plane.
 	public struct Quaternion {
 		public float angle;
-	}
-
-	public static class Mathf {
-		public static bool Approximately (float a, float b) {
-			return Math.Abs (a - b) < 1e-5f;
-		}
 	}
 
 	public static class Random {

@@ -69,6 +69,12 @@ public class Jobs {
 		Assert.True (Near (8.9f, -7.1f, p.gameObject));
 		Play (null, "escape");
 		Assert.Equal (0, Host.scene);
+		// A target as far from the centre as the player still draws it.
+		Play (null, "button play");
+		p = Player ();
+		p.transform.position = new Vector3 (-5, -1, 0);
+		Play (null, "tap 500 320", "wait 3");
+		Assert.Equal (new Vector3 (5, -1, 0), p.transform.position);
 	}
 
 	[Fact]
@@ -99,9 +105,11 @@ public class Jobs {
 		Assert.True (p.transform.position.x > 0.5f);
 	}
 
-	[Fact]
-	public void Coins () {
-		Play ("pt-BR", "button play");
+	[Theory]
+	[InlineData ("pt-BR", "PONTOS: ")]
+	[InlineData ("es-ES", "PUNTOS: ")]
+	public void Coins (string language, string label) {
+		Play (language, "button play");
 		var p = Player ();
 		var away = new Vector3 (30, -1, 30);
 		p.transform.position = away;
@@ -110,7 +118,7 @@ public class Jobs {
 		Assert.True (Math.Abs (coin.x) <= 9 && Math.Abs (coin.z) <= 9 && coin.y == -1);
 		p.transform.position = coin;
 		Assert.Contains ("sound coin", Play (null, "wait 0.1"));
-		Assert.Equal ("PONTOS: 1", p.points.text);
+		Assert.Equal (label + 1, p.points.text);
 		p.transform.position = away;
 		Play (null, "wait 5");
 		Assert.Single (Tagged ("coins"));
