@@ -16,15 +16,15 @@ public class loader : MonoBehaviour {
 
 	public void loadScene(int indexScene){		
 		
-		Application.LoadLevel(indexScene);		
-		
 		audio.PlayOneShot(otherClip, 0.7f);		
+		
+		Application.LoadLevel(indexScene);		
 	}
 
 	public void Sair(){
 
-		Application.Quit();
 		audio.PlayOneShot(otherClip, 0.7f);	
+		Application.Quit();
 	}
 
 	public void Update(){
