@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 // One class, so that the tests run one at a time: the engine stand-in's state is static.
-public class Jobs {
+public class GameTests {
 	static StringWriter output;
 
 	// Starts the game in the language given, or goes on with it when none is.
